@@ -1,0 +1,116 @@
+using UnityEngine;
+
+public class trashboxController : MonoBehaviour
+{
+    private GameObject bottleBoxes; //Object of collection box
+    private GameObject umbrellaBoxes; //Object of collection box
+    private GameObject bottleBoxes2; //Object of collection box
+    private GameObject umbrellaBoxes2; //Object of collection box
+    private GameObject trash; //gameobject of trash object
+    private GameObject canvasAttached; //Game object attached to main canvas
+
+    private int bottleCondition; //Condition to manage trashbox
+    private int umbrellaCondition; //Condition to manage trashbox
+    private float requiredTime;//required time to improve state value
+    private bool one; //control switch
+    private bool two;//control switch
+
+    void Start()
+    {
+        one = false;
+        two = false;
+        bottleCondition = 0;
+        umbrellaCondition = 0;
+        requiredTime = 0f;
+        bottleBoxes = transform.GetChild(0).gameObject;
+        umbrellaBoxes = transform.GetChild(1).gameObject;
+        bottleBoxes2 = transform.GetChild(2).gameObject;
+        umbrellaBoxes2 = transform.GetChild(3).gameObject;
+        trash = transform.GetChild(4).gameObject;
+        canvasAttached = GameObject.FindGameObjectWithTag("canvas").transform.GetChild(1).gameObject;
+
+
+    }
+
+    void Update()
+    {
+        if (one)
+        {
+            putOnBB();
+        }
+        if (two)
+        {
+            putOnUB();
+        }
+    }
+    /* switchers for trashbox placement******/
+    void putOnBB()
+    {
+        if (bottleCondition == 1)
+        {
+            bottleBoxes.SetActive(true);
+        }
+        if (bottleCondition == 3)
+        {
+            bottleBoxes2.SetActive(true);
+            trash.SetActive(false);
+        }
+        one = false;
+    }
+
+    void putOnUB()
+    {
+        if (umbrellaCondition == 1)
+        {
+            umbrellaBoxes.SetActive(true);
+        }
+        if (umbrellaCondition == 3)
+        {
+            umbrellaBoxes2.SetActive(true);
+        }
+        two = false;
+    }
+
+    /* switchers control by timer */
+    public void switchBottleCondition(int num, float timE)
+    {
+        // The bottle call sets no scores; the gain is applied only through the umbrella call,
+        // which runs reflectValues.
+        bottleCondition = num;
+        requiredTime = timE; 
+        one = true;
+    }
+    public void switchUmbrellaCondition(int num, float timE)
+    {
+        umbrellaCondition = num;
+        requiredTime = timE;
+        two = true;
+        reflectValues();
+    }
+
+    //pubIndex change function
+    public void reflectValues()
+    {
+        // Both conditions must be 1, so the bottle call must come first, as in the collection box
+        // order.
+        if (bottleCondition == 1 && umbrellaCondition == 1)
+        {
+            float a = 0f;
+            float b = 0f;
+
+            // Times of 10 or 7 give 8 each, 4 gives 10, and any other time gives 0.
+            if (requiredTime == 10f || requiredTime == 7f)
+            {
+                a = 8f;
+                b = 8f;
+            }
+            else if (requiredTime == 4f)
+            {
+                a = 10f;
+                b = 10f;
+            }
+            canvasAttached.GetComponent<pubGageController>().addsubICL(a);
+            canvasAttached.GetComponent<pubGageController>().addsubIWL(b);
+        }
+    }
+}
