@@ -32,10 +32,10 @@ public class cameraChasing : MonoBehaviour
             }
             else if(reverse == true)
             {
-                    // The reverse branch subtracts the flipped differences, which gives the same
-                    // result as the normal branch, so reverse does not change the direction.
-                    newAngle.y -= (Input.mousePosition.x - lastMousePosition.x) * rotationSpeed.y; 
-                    newAngle.x -= (lastMousePosition.y - Input.mousePosition.y) * rotationSpeed.x;
+                    // The reverse branch subtracts the same differences, so the same drag turns
+                    // the camera the other way.
+                    newAngle.y -= (lastMousePosition.x - Input.mousePosition.x) * rotationSpeed.y; 
+                    newAngle.x -= (Input.mousePosition.y - lastMousePosition.y) * rotationSpeed.x;
                     mainCamera.transform.localEulerAngles = newAngle;
                     lastMousePosition = Input.mousePosition;
             }

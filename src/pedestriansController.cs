@@ -86,8 +86,8 @@ public class pedestriansController : MonoBehaviour
         // the call began.
         InvokeRepeating("phoneCalling", 10f, 10f);
 
-        // Called once in Start, so the umbrella uses umbCondition 0; a later switch does not
-        // change it.
+        // Start draws the umbrella for umbCondition 0; switchUmbCondition draws it again for the
+        // new condition.
         putOnUmbrella();
     }
 
@@ -231,6 +231,7 @@ public class pedestriansController : MonoBehaviour
         umbCondition = num;
         requiredTime = timE;
         reflectUmbValues();
+        putOnUmbrella();
     }
     public void switchBottleCondition(int num, float timE)
     {

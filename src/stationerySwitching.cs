@@ -45,14 +45,14 @@ public class stationerySwitching : MonoBehaviour
     {
         if (opportunity)
         {
-            // tA is set to time just before the check, so the difference is 0 and the 30 second
-            // check never passes.
+            // The first entry starts the clock; each entry more than 30 seconds after it shows the
+            // stationery of the current condition.
             tA = time;
-            if (time - tA > 30)
-            {
-                setStationaries();
-            }
             opportunity = false;
+        }
+        else if (time - tA > 30)
+        {
+            setStationaries();
         }
 
     }
