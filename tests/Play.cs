@@ -27,6 +27,22 @@ static class Play
         Do("set Dropdown " + entry, "call StartButton GetValue", "wait 0.02");
     }
 
+    /// <summary>
+    /// Brings the corporate and the citizen index to these values through the six levels, then
+    /// lets the score check them as after an order.
+    /// </summary>
+    public static void Indices(float ente, float indi)
+    {
+        Do("call gauges addsubECL " + ente, "call gauges addsubEWL " + ente, "call gauges addsubEA " + ente,
+            "call gauges addsubICL " + indi, "call gauges addsubIWL " + indi, "call gauges addsubIA " + (indi - 50),
+            "call gauges receiveOrder 0", "wait 0.02");
+    }
+
+    public static pubGageController Gage
+    {
+        get { return Get<pubGageController>("gauges"); }
+    }
+
     public static void Do(params string[] commands)
     {
         foreach (string command in commands)
