@@ -89,8 +89,10 @@ public class timeController : MonoBehaviour
             cameras.GetComponent<cameraSwitching>().OnFScam();
             callSliders();
         }
-        // Reaching the sixth week loads the Failed scene.
+        // Reaching the sixth week loads the Failed scene, with time running again so that the
+        // next game does not start paused.
         if (tC == 6) {
+            Time.timeScale = 1;
             SceneManager.LoadScene("Failed");
         }
     }

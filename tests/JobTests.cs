@@ -39,6 +39,7 @@ public class JobTests
             Play.Do("call panel2 OnClickButton", "wait 120");
         }
         Assert.Equal("Failed", Play.Scene);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
