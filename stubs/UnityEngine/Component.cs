@@ -62,7 +62,7 @@ namespace UnityEngine
         {
             public MonoBehaviour behaviour;
             public string method;
-            public float due;
+            public double due;
             public float rate;
         }
 

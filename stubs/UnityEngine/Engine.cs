@@ -10,7 +10,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        internal static float time;
+        internal static double time;
 
         /// <summary>
         /// The frame's length times timeScale.
