@@ -15,8 +15,8 @@ namespace UnityEngine
         public Transform transform { get; }
 
         /// <summary>
-        /// A new root of the active scene; typeof(RectTransform) among components gives it a
-        /// RectTransform.
+        /// A new root of the active scene. Of the component types, only typeof(RectTransform) is
+        /// taken: the object's transform is then a RectTransform.
         /// </summary>
         public GameObject(string name, params Type[] components)
             : this(name, Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform())
