@@ -97,12 +97,18 @@ namespace UnityEngine
         /// </summary>
         internal List<Transform> Tree()
         {
-            var list = new List<Transform> { this };
+            var list = new List<Transform>();
+            AddTree(list);
+            return list;
+        }
+
+        void AddTree(List<Transform> list)
+        {
+            list.Add(this);
             foreach (Transform child in children)
             {
-                list.AddRange(child.Tree());
+                child.AddTree(list);
             }
-            return list;
         }
 
         /* Unity's order: about z, then x, then y. */
