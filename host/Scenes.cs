@@ -174,7 +174,12 @@ public static class Scenes
             At(Make("schoolshit" + i, tag: "schoolshit" + i), -30, 5 * i);
         }
         At(Group("sandbox", "sandIN", "sandIN2"), -40, -20).tag = "sandbox";
-        At(Group("runPoint", "run1", "run2", "run3", "run4"), -50, -20).tag = "runPoint";
+        GameObject runPoint = At(Make("runPoint", tag: "runPoint"), -50, -20);
+        for (int i = 1; i <= 4; i++)
+        {
+            // The running kid's track: apart from runPoint and from each other, each a runPoint2.
+            At(Make("run" + i, runPoint, "runPoint2"), -50, -20 + 4 * i);
+        }
         for (int i = 1; i <= 7; i++)
         {
             At(Make("lap" + i, tag: "runPoint2"), -60, -5 * i);

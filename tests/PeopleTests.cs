@@ -51,14 +51,23 @@ public class PeopleTests
     }
 
     [Fact]
-    public void ParkKidGoesToAnActivityAndDigsInTheSandbox()
+    public void ParkKidGoesToAnActivityDigsInTheSandboxAndRunsBetweenRunPointsChildren()
     {
+        // Seed 1 makes this kid's activity running.
+        Play.Do("seed 1");
         Play.Game(2);
         Vector3 aim = Play.Get<NavMeshAgent>("parkKid").destination;
         Assert.Contains(new[] { "sandbox", "runPoint", "football", "racket" }, place => Play.Find(place).transform.position.Equals(aim));
+        Transform[] track = Enumerable.Range(0, 4).Select(i => Play.Find("runPoint").transform.GetChild(i)).ToArray();
+        Play.Do("touch parkKid runPoint hit");
+        Vector3 run = Play.Get<NavMeshAgent>("parkKid").destination;
+        Assert.NotEqual(Play.Find("runPoint").transform.position, run);
         Play.Do("touch parkKid sandbox hit", "wait 5.1");
         Assert.Equal(30, Play.Get<Animator>("parkKid").GetInteger("legs"));
         Assert.Equal(34, Play.Get<Animator>("parkKid").GetInteger("arms"));
+        // Touching a child of runPoint sends the kid back to the track.
+        Play.Do("touch parkKid " + track.First(child => child.position.Equals(run)).name + " hit");
+        Assert.Contains(track, child => child.position.Equals(Play.Get<NavMeshAgent>("parkKid").destination));
     }
 
     [Fact]
