@@ -40,10 +40,9 @@ public class CharacterCreator : MonoBehaviour
 
     public void objectCreating()
     {
-        // posNum is drawn from the old array length 17 minus one, giving 0 to 15, before place is
-        // refilled, so at least 16 "Jork" objects must exist.
-        posNum = Random.Range(0, place.Length-1);
+        // place is refilled first, so posNum can be any of the "Jork" objects found.
         place = GameObject.FindGameObjectsWithTag("Jork");
+        posNum = Random.Range(0, place.Length);
         spawnPos = place[posNum].transform.position;
         num = Random.Range(0, characterPrefabs.Length);
         Instantiate(characterPrefabs[num], spawnPos, Quaternion.identity);

@@ -40,10 +40,9 @@ public class NoPlaCreator : MonoBehaviour
 
     public void objectCreating()
     {
-        // posNum comes from the preset length 17, giving 0 to 15, so at least 16 "Jork" objects
-        // are needed.
-        posNum = Random.Range(0, place.Length-1);
+        // place is refilled first, so posNum can be any of the "Jork" objects found.
         place = GameObject.FindGameObjectsWithTag("Jork");
+        posNum = Random.Range(0, place.Length);
         spawnPos = place[posNum].transform.position;
         num = Random.Range(0, characterPrefabs.Length);
         Instantiate(characterPrefabs[num], spawnPos, Quaternion.identity);

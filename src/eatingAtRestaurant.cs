@@ -52,9 +52,8 @@ public class eatingAtRestaurant : MonoBehaviour
         time += Time.deltaTime;
         Ray ray = new Ray(transform.position, transform.forward);
         Debug.DrawRay(ray.origin, ray.direction*10f);
-        // LookAt takes a world point, so this faces the point at the forward vector's value, not
-        // the way ahead.
-        transform.LookAt(transform.forward);
+        // LookAt takes a world point, so the point ahead of the diner keeps it facing its heading.
+        transform.LookAt(transform.position + transform.forward);
         float diff = time - t1;
         if(sitOrNot){
             // t1 is set when the diner sits, so this leaves 20 seconds after sitting; once then
@@ -66,10 +65,12 @@ public class eatingAtRestaurant : MonoBehaviour
                 sitOrNot = false;
             }   
         }else{
-            // Before sitting, t1 is 0, so after 15 seconds of play target is redrawn every frame
-            // but the destination is not updated.
-            if(diff > 15){
+            // A diner who has not sat within 15 seconds walks to a newly drawn seat; t1 restarts
+            // the wait. One heading home keeps its way.
+            if(diff > 15 && !goingHome){
                 target = targets[Random.Range(0, targets.Length)];
+                goToSeat();
+                t1 = time;
             }
             anim.SetInteger("legs", 1);
             anim.SetInteger("arms", 1);

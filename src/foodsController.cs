@@ -51,9 +51,9 @@ public class foodsController : MonoBehaviour
         anyoneThere = false;
     }
     void SetTableWares(){
-        // Level 0 turns on plastic ware but never hides regular ware, so returning to 0 after 1
-        // shows both.
+        // Levels 0 and 1 each show their own ware and hide the other.
         if(waresCondition == 0){
+            geneWares.SetActive(false);
             plaWares.SetActive(true);
         }
         if(waresCondition == 1){

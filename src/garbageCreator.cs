@@ -40,9 +40,10 @@ public class garbageCreator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A step change is taken up on the next frame, applying both the new timers and the gauge
-        // changes once.
+        // A step change is taken up on the next frame: the old step's timers stop, and the new
+        // timers and the gauge changes apply once.
         if(one){
+            CancelInvoke();
             if(steps == 1){
                 stepOne();
             }else if(steps == 2){
@@ -80,12 +81,10 @@ public class garbageCreator : MonoBehaviour
     }
 
     public void stepZero(){
-        // Each step adds timers without cancelling earlier ones, so until the Cancel fires, old
-        // and new spawns overlap.
+        // Update cancels the earlier step's timers before a new step adds its own.
         InvokeRepeating("householdGarbage", 1f, 2f);
         InvokeRepeating("businessGarbage", 1f, 4f);
-        // Each Cancel clears every invoke, including timers started by a later step, 100 seconds
-        // after this step began.
+        // Cancel clears this step's timers 100 seconds after it began.
         Invoke("Cancel", 100f);
     }
 

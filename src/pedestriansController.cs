@@ -82,9 +82,9 @@ public class pedestriansController : MonoBehaviour
 
         canvasAttached = GameObject.FindGameObjectWithTag("canvas").transform.GetChild(1).gameObject;
 
-        // Every 10 seconds the pedestrian stops to phone; Update resumes walking 10 seconds after
-        // the call began.
-        InvokeRepeating("phoneCalling", 10f, 10f);
+        // Every 20 seconds, from the 10th, the pedestrian stops to phone; Update resumes walking 10
+        // seconds after the call began.
+        InvokeRepeating("phoneCalling", 10f, 20f);
 
         // Start draws the umbrella for umbCondition 0; switchUmbCondition draws it again for the
         // new condition.
@@ -94,16 +94,16 @@ public class pedestriansController : MonoBehaviour
     void Update()
     {
         time += Time.deltaTime;
-        transform.LookAt(transform.forward);
+        transform.LookAt(transform.position + transform.forward);
 
-        // t1 is the time of the last call, so walking resumes once more than 10 seconds have
+        // t1 is the time of the last stop, so walking resumes once more than 10 seconds have
         // passed since it.
         if (time - t1 > 10f)
         {
             condition = true;
         }
-        // While condition holds this resets speed and animation every frame, which keeps a call
-        // cut short unless condition is false.
+        // While condition holds this resets speed and animation every frame, which cuts a stop
+        // short unless condition is false.
         if (condition)
         {
             phone.SetActive(false);
@@ -125,6 +125,9 @@ public class pedestriansController : MonoBehaviour
         {
             agent.speed = 0f;
             anim.SetInteger("arms", 10);
+            // The stop holds like a call until goBackYourWay.
+            t1 = time;
+            condition = false;
             Invoke("putOnBottle", 5f);
             // Walking resumes one second after the bottle appears.
             Invoke("goBackYourWay", 6f);
@@ -197,6 +200,7 @@ public class pedestriansController : MonoBehaviour
 
     void goBackYourWay()
     {
+        condition = true;
         agent.speed = 10f;
         anim.SetInteger("legs", 1);
         anim.SetInteger("arms", 1);

@@ -43,7 +43,8 @@ public class plafreeerController : MonoBehaviour
         }
         if (freeerCondition == 3)
         {
-            // The smaller set is not hidden, so after 2 then 3 both sets stay visible.
+            // The larger set takes the place of the smaller one.
+            fewer.SetActive(false);
             majority.SetActive(true);
         }
         one = false;

@@ -147,11 +147,11 @@ public class pubGageController : MonoBehaviour
                     buyingPeople[i].GetComponent<BuyingController>().switchCondition(2,0f);
                 }
             }
-            else if (enteEnvIndex == 40)
+            if (enteEnvIndex == 40)
             {
                 plaFreeer.GetComponent<plafreeerController>().switchCondition(3);
             }
-            else if (indiEnvIndex == 50)
+            if (indiEnvIndex == 50)
             {
                 for (int i = 0; i < foods.Length; i++)
                 {
@@ -274,17 +274,21 @@ public class pubGageController : MonoBehaviour
         
     }
 
-    /* The following add n to a state variable and, when it is the lowest of its group,
-     * take it as the environment index of that group.
+    /* The following add n to a state variable and take the lowest of its group as the
+     * environment index of that group.
      */
     public void addsubICL(float n)
     {
         indiComprehensionLevel += n;
-        // Ties count, since the test uses <=. If another level is lower, the index keeps its old
-        // value, even when that old value no longer matches any level.
+        // Ties count, since the test uses <=. If another level is lower, the lower of the other
+        // two is the index.
         if (indiComprehensionLevel <= indiWillingnessLevel && indiComprehensionLevel <= indiAffordablity)
         {
             indiEnvIndex = indiComprehensionLevel;
+        }
+        else
+        {
+            indiEnvIndex = Mathf.Min(indiWillingnessLevel, indiAffordablity);
         }
         imageControl = true;
     }
@@ -295,6 +299,10 @@ public class pubGageController : MonoBehaviour
         {
             indiEnvIndex = indiWillingnessLevel;
         }
+        else
+        {
+            indiEnvIndex = Mathf.Min(indiComprehensionLevel, indiAffordablity);
+        }
         imageControl = true;
     }
     public void addsubIA(float n)
@@ -303,6 +311,10 @@ public class pubGageController : MonoBehaviour
         if (indiAffordablity <= indiComprehensionLevel && indiAffordablity <= indiWillingnessLevel)
         {
             indiEnvIndex = indiAffordablity;
+        }
+        else
+        {
+            indiEnvIndex = Mathf.Min(indiComprehensionLevel, indiWillingnessLevel);
         }
         imageControl = true;
     }
@@ -313,6 +325,10 @@ public class pubGageController : MonoBehaviour
         {
             enteEnvIndex = enteComprehensionLevel;
         }
+        else
+        {
+            enteEnvIndex = Mathf.Min(enteWillingnessLevel, enteAffordablity);
+        }
         imageControl = true;
     }
     public void addsubEWL(float n)
@@ -322,6 +338,10 @@ public class pubGageController : MonoBehaviour
         {
             enteEnvIndex = enteWillingnessLevel;
         }
+        else
+        {
+            enteEnvIndex = Mathf.Min(enteComprehensionLevel, enteAffordablity);
+        }
         imageControl = true;
     }
     public void addsubEA(float n)
@@ -330,6 +350,10 @@ public class pubGageController : MonoBehaviour
         if (enteAffordablity <= enteWillingnessLevel && enteAffordablity <= enteComprehensionLevel)
         {
             enteEnvIndex = enteAffordablity;
+        }
+        else
+        {
+            enteEnvIndex = Mathf.Min(enteWillingnessLevel, enteComprehensionLevel);
         }
         imageControl = true;
     }

@@ -45,8 +45,8 @@ public class schoolKidsController : MonoBehaviour
     void Update()
     {
         time += Time.deltaTime;
-        // LookAt takes a world position, so this faces the point given by the forward vector.
-        transform.LookAt(transform.forward);
+        // LookAt takes a world position, so the point ahead of the kid keeps it facing its heading.
+        transform.LookAt(transform.position + transform.forward);
         //stopInFrontOfTarget
         if (!agent.pathPending && agent.remainingDistance < 0.5f)
         {
@@ -60,8 +60,8 @@ public class schoolKidsController : MonoBehaviour
 
         if (sitOrNot)
         {
-            // The kid goes home 10 seconds after the first sit; t1 is recorded only once because
-            // two is never set again.
+            // The kid goes home 10 seconds after the first sit of a visit; t1 is recorded once a
+            // visit, as two is set again only at home.
             if (time - t1 > 10)
             {
                 agent.speed = 5f;
@@ -83,8 +83,8 @@ public class schoolKidsController : MonoBehaviour
         
         if (collision.gameObject.name == "doorPoint1")
         {
-            // three is true until goToHome is called, so after leaving, every door point sends the
-            // kid home instead.
+            // three is false from goToHome until the kid is home, so on the way out every door
+            // point sends the kid home instead.
             if (three) {
                 sittingPoints = GameObject.FindGameObjectsWithTag("schoolshit1");
                 // Random.Range with int arguments excludes the upper value, so any seat can be
@@ -169,9 +169,12 @@ public class schoolKidsController : MonoBehaviour
             }
         }
 
-        // Reaching home picks a new door and starts another visit.
+        // Reaching home picks a new door and starts another visit, with its own seat and sitting
+        // time.
         if (collision.gameObject.tag == "home")
         {
+            three = true;
+            two = true;
             target = targets[UnityEngine.Random.Range(0, targets.Length)];
             goToSeat();
         }

@@ -28,8 +28,8 @@ public class sliderController : MonoBehaviour
         // nothing happens.
         if(money > minus)
         {
-            GetComponent<AudioSource>().Play();
             GetComponent<AudioSource>().Stop();
+            GetComponent<AudioSource>().Play();
             // Restores normal game speed before the orders are sent.
             Time.timeScale = 1.0f;
             cameras.GetComponent<cameraSwitching>().OffFScam();

@@ -32,8 +32,8 @@ public class sliderController2 : MonoBehaviour
         // nothing happens.
         if(money > minus)
         {
-            GetComponent<AudioSource>().Play();
             GetComponent<AudioSource>().Stop();
+            GetComponent<AudioSource>().Play();
             // Restores normal game speed before the orders are sent.
             Time.timeScale = 1.0f;
             cameras.GetComponent<cameraSwitching>().OffFScam();

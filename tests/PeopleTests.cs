@@ -38,6 +38,24 @@ public class PeopleTests
     }
 
     [Fact]
+    public void DinerWhoHasNotSatIn15SecondsSitsAtItsNewSeat()
+    {
+        Play.Game(0);
+        Play.Do("seed 2", "wait 15.1");
+        Vector3 seat = Play.Get<NavMeshAgent>("diner").destination;
+        Play.Do("touch diner " + (seat.x == Play.Find("seat1").transform.position.x ? "seat1" : "seat2") + " hit");
+        Assert.Equal(30, Play.Get<Animator>("diner").GetInteger("legs"));
+    }
+
+    [Fact]
+    public void PeopleKeepFacingTheirHeading()
+    {
+        Play.Game(0);
+        Play.Do("wait 1");
+        Assert.All(new[] { "diner", "pedestrian1", "kid" }, person => Assert.Equal(1f, Play.Find(person).transform.forward.z, 3));
+    }
+
+    [Fact]
     public void KidSitsAtTheDoorThenGoesHome()
     {
         Play.Game(2);
@@ -48,6 +66,9 @@ public class PeopleTests
         Assert.Equal(1, Play.Get<Animator>("kid").GetInteger("legs"));
         Play.Do("touch kid doorPoint" + (int)(door.z / 5) + " hit");
         Assert.Equal(Play.Find("home").transform.position.z, Play.Get<NavMeshAgent>("kid").destination.z);
+        // Home again, the kid's next visit takes it to a seat.
+        Play.Do("touch kid home hit", "touch kid doorPoint1 hit");
+        Assert.Equal(Play.Find("schoolshit1").transform.position, Play.Get<NavMeshAgent>("kid").destination);
     }
 
     [Fact]
@@ -76,8 +97,10 @@ public class PeopleTests
         Play.Game(2);
         Play.Do("seed 1", "touch pedestrian1 vendingMachine hit", "wait 5.1");
         Assert.True(Play.On("pedestrian1/plaBottle1"));
+        Assert.Equal(0f, Play.Get<NavMeshAgent>("pedestrian1").speed);
         Play.Do("wait 1");
         Assert.Equal(Play.Find("Jork13").transform.position.x, Play.Get<NavMeshAgent>("pedestrian1").destination.x);
+        Assert.Equal(10f, Play.Get<NavMeshAgent>("pedestrian1").speed);
     }
 
     [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 public class ScoringTests
 {
     [Fact]
-    public void AnIndexTakesALevelOnlyWhenItIsTheLowest()
+    public void AnIndexIsTheLowestLevelOfItsGroup()
     {
         Play.Game(0);
         Play.Do("call gauges addsubEWL 5", "call gauges addsubECL 5");
@@ -17,6 +17,9 @@ public class ScoringTests
         Assert.Equal(12f, Play.Find("im1").GetComponent<RectTransform>().sizeDelta.x);
         Play.Do("call gauges addsubEA 10");
         Assert.Equal(5f, pubGageController.enteEnvIndex);
+        // The lowest level is raised past another: the index follows the new lowest.
+        Play.Do("call gauges addsubECL 5", "call gauges addsubEWL 20");
+        Assert.Equal(10f, pubGageController.enteEnvIndex);
     }
 
     [Theory]

@@ -129,6 +129,9 @@ public class TownTests
         Assert.Equal(2, Count("garbage(Clone)", 50));
         Play.Do("call garbageDisposalSite changeSteps 3", "wait 1.1");
         Assert.Equal(2, Count("sortedGarbage(Clone)", 40) + Count("sortedGarbage(Clone)", 50));
+        // Only the new step's timers run: household garbage every 5 seconds.
+        Play.Do("wait 10");
+        Assert.Equal(3, Count("sortedGarbage(Clone)", 40));
         Play.Do("wait 100");
         int all = Count("sortedGarbage(Clone)", 40);
         Play.Do("wait 10");
@@ -160,6 +163,10 @@ public class TownTests
         Assert.True(Play.On("pedestrian1/phone"));
         Assert.Equal("blue", Play.Get<Renderer>("pedestrian1/phone").material.name);
         Assert.Equal(0f, Play.Get<UnityEngine.AI.NavMeshAgent>("pedestrian1").speed);
+        // Ten seconds on, the call is over and the pedestrian walks until the next one.
+        Play.Do("wait 10");
+        Assert.False(Play.On("pedestrian1/phone"));
+        Assert.Equal(10f, Play.Get<UnityEngine.AI.NavMeshAgent>("pedestrian1").speed);
     }
 
     static int Count(string name, float x)

@@ -1,5 +1,5 @@
 // A stand-in for the Unity engine, written from what the game's scripts call: Vector3, Vector2,
-// Quaternion and Ray.
+// Quaternion, Ray and Mathf.
 using System;
 
 namespace UnityEngine
@@ -80,6 +80,14 @@ namespace UnityEngine
         {
             this.origin = origin;
             this.direction = direction;
+        }
+    }
+
+    public static class Mathf
+    {
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
         }
     }
 }
