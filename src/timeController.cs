@@ -11,11 +11,11 @@ public class timeController : MonoBehaviour
     public GameObject slider3; //The plugin objects are for displaying evaluation screens by level.
 
     private float time; //time variable
-    private float timE; //time variable
-    private int tA; //time variable
-    private int tB; //time variable
-    private int tC; //time variable
-    private bool one; //time-based bool variable
+    private float dayStart; //time variable
+    private int secondsOfDay; //time variable
+    private int days; //time variable
+    private int weeks; //time variable
+    private bool dayCountable; //time-based bool variable
     private TextMeshProUGUI timeText; //Variable to store time on the screen
     private TextMeshProUGUI timeText2; //Variable to store time on the screen
     private GameObject cameras; //Camera for main camera
@@ -27,12 +27,12 @@ public class timeController : MonoBehaviour
 
     void Start()
     {
-        one = true;
+        dayCountable = true;
         time = 0f;
-        timE = 0f;
-        tA = 0;
-        tB = 0;
-        tC = 0;
+        dayStart = 0f;
+        secondsOfDay = 0;
+        days = 0;
+        weeks = 0;
         canvasAttached = GameObject.FindGameObjectWithTag("canvas").transform.GetChild(1).gameObject;
         timeText = transform.GetChild(1).gameObject.GetComponent<TextMeshProUGUI>();
         timeText2 = transform.GetChild(2).gameObject.GetComponent<TextMeshProUGUI>();
@@ -48,25 +48,25 @@ public class timeController : MonoBehaviour
            Application.Quit();
         }
         time += Time.deltaTime;
-        // A day lasts 17 whole seconds; one keeps the day from being counted more than once while
-        // tA stays 17.
-        if (tA == 17)
+        // A day lasts 17 whole seconds; dayCountable keeps the day from being counted more than
+        // once while secondsOfDay stays 17.
+        if (secondsOfDay == 17)
         {
-            if (one)
+            if (dayCountable)
             {
-                timE = time;
-                tB += 1;
-                one = false;
+                dayStart = time;
+                days += 1;
+                dayCountable = false;
             }
         }
         else
         {
-            one = true;
+            dayCountable = true;
         }
 
-        // tA counts whole seconds since the last day change; after timE is reset, it drops back to
-        // 0.
-        tA = (int)time - (int)timE;
+        // secondsOfDay counts whole seconds since the last day change; after dayStart is reset, it
+        // drops back to 0.
+        secondsOfDay = (int)time - (int)dayStart;
         switchWeek();
         displayDaytime();
     }
@@ -74,24 +74,24 @@ public class timeController : MonoBehaviour
     
     void displayDaytime()
     {
-        timeText.text = tB.ToString();
-        timeText2.text = tC.ToString();
+        timeText.text = days.ToString();
+        timeText2.text = weeks.ToString();
     }
 
     void switchWeek() {
         // After 7 days the week advances and the game pauses with timeScale 0 for the evaluation
         // screen.
-        if (tB == 7)
+        if (days == 7)
         {
-            tB = 0;
-            tC += 1;
+            days = 0;
+            weeks += 1;
             Time.timeScale = 0;
             cameras.GetComponent<cameraSwitching>().OnFScam();
             callSliders();
         }
         // Reaching the sixth week loads the Failed scene, with time running again so that the
         // next game does not start paused.
-        if (tC == 6) {
+        if (weeks == 6) {
             Time.timeScale = 1;
             SceneManager.LoadScene("Failed");
         }
