@@ -234,38 +234,38 @@ public class parkBehaviour : MonoBehaviour
     {
         if (racketController == 1)
         {
-            float u = 0f;
-            float v = 0f;
-            float w = 0f;
-            float x = 0f;
+            float iCL = 0f;
+            float iWL = 0f;
+            float eWL = 0f;
+            float eA = 0f;
 
             // Exact float comparison: only 10, 8 or 6 give nonzero amounts, any other time adds 0
             // to each gauge.
             if (requiredTime == 10f)
             {
-                u = 0.1f;
-                v = 0.1f;
-                w = 0.3f;
-                x = 0.3f;
+                iCL = 0.1f;
+                iWL = 0.1f;
+                eWL = 0.3f;
+                eA = 0.3f;
             }
             else if (requiredTime == 8f)
             {
-                u = 0.5f;
-                v = 0.3f;
-                w = 0.2f;
-                x = 0.2f;
+                iCL = 0.5f;
+                iWL = 0.3f;
+                eWL = 0.2f;
+                eA = 0.2f;
             }
             else if (requiredTime == 6f)
             {
-                u = 0.6f;
-                v = 0.4f;
-                w = 0.6f;
-                x = 0.6f;
+                iCL = 0.6f;
+                iWL = 0.4f;
+                eWL = 0.6f;
+                eA = 0.6f;
             }
-            canvasAttached.GetComponent<pubGageController>().addsubICL(u);
-            canvasAttached.GetComponent<pubGageController>().addsubIWL(v);
-            canvasAttached.GetComponent<pubGageController>().addsubEWL(w);
-            canvasAttached.GetComponent<pubGageController>().addsubEA(x);
+            canvasAttached.GetComponent<pubGageController>().addsubICL(iCL);
+            canvasAttached.GetComponent<pubGageController>().addsubIWL(iWL);
+            canvasAttached.GetComponent<pubGageController>().addsubEWL(eWL);
+            canvasAttached.GetComponent<pubGageController>().addsubEA(eA);
         }
     }
 }

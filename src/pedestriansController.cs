@@ -257,31 +257,31 @@ public class pedestriansController : MonoBehaviour
     {
         if (bottleCondition == 1)
         {
-            float a = 0f;
-            float b = 0f;
-            float c = 0f;
+            float iCL = 0f;
+            float iWL = 0f;
+            float eA = 0f;
             // Only requiredTime 10, 7 or 4 give amounts; other values add 0.
             if (requiredTime == 10f)
             {
-                a = 0.1f;
-                b = 0.1f;
-                c = 0.05f;
+                iCL = 0.1f;
+                iWL = 0.1f;
+                eA = 0.05f;
             }
             else if (requiredTime == 7f)
             {
-                a = 0.15f;
-                b = 0.15f;
-                c = 0.1f;
+                iCL = 0.15f;
+                iWL = 0.15f;
+                eA = 0.1f;
             }
             else if (requiredTime == 4f)
             {
-                a = 0.2f;
-                b = 0.2f;
-                c = 0.15f;
+                iCL = 0.2f;
+                iWL = 0.2f;
+                eA = 0.15f;
             }
-            canvasAttached.GetComponent<pubGageController>().addsubICL(a);
-            canvasAttached.GetComponent<pubGageController>().addsubIWL(b);
-            canvasAttached.GetComponent<pubGageController>().addsubEA(c);
+            canvasAttached.GetComponent<pubGageController>().addsubICL(iCL);
+            canvasAttached.GetComponent<pubGageController>().addsubIWL(iWL);
+            canvasAttached.GetComponent<pubGageController>().addsubEA(eA);
         }
         if (bottleCondition == 2)
         {
@@ -301,26 +301,26 @@ public class pedestriansController : MonoBehaviour
     {
         if (umbCondition == 1)
         {
-            float a = 0f;
-            float b = 0f;
+            float iCL = 0f;
+            float eA = 0f;
             // Same time-to-amount table as bottles, without the third gauge.
             if (requiredTime == 10f)
             {
-                a = 0.1f;
-                b = 0.1f;
+                iCL = 0.1f;
+                eA = 0.1f;
             }
             else if (requiredTime == 7f)
             {
-                a = 0.15f;
-                b = 0.15f;
+                iCL = 0.15f;
+                eA = 0.15f;
             }
             else if (requiredTime == 4f)
             {
-                a = 0.2f;
-                b = 0.2f;
+                iCL = 0.2f;
+                eA = 0.2f;
             }
-            canvasAttached.GetComponent<pubGageController>().addsubICL(a);
-            canvasAttached.GetComponent<pubGageController>().addsubEA(b);
+            canvasAttached.GetComponent<pubGageController>().addsubICL(iCL);
+            canvasAttached.GetComponent<pubGageController>().addsubEA(eA);
         }
         if (umbCondition == 2)
         {

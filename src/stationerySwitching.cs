@@ -102,27 +102,27 @@ public class stationerySwitching : MonoBehaviour
         
             if (conditionLevel == 1)
             {
-            float a = 0f;
-            float b = 0f;
+            float iCL = 0f;
+            float iWL = 0f;
 
-            // A shorter processing time gives a larger gain: 7 gives 2, 5 gives 5 and 3 gives 10.
+            // A shorter processing time gives iCL larger gain: 7 gives 2, 5 gives 5 and 3 gives 10.
             // Any other time gives 0.
             if (requiredTime == 7f) {
-                a = 2;
-                b = 2f;
+                iCL = 2;
+                iWL = 2f;
             }
             else if (requiredTime == 5f)
             {
-                a = 5f;
-                b = 5f;
+                iCL = 5f;
+                iWL = 5f;
             }
             else if (requiredTime == 3f)
             {
-                a = 10f;
-                b = 10f;
+                iCL = 10f;
+                iWL = 10f;
             }
-            canvasAttached.GetComponent<pubGageController>().addsubICL(a);
-            canvasAttached.GetComponent<pubGageController>().addsubIWL(b);
+            canvasAttached.GetComponent<pubGageController>().addsubICL(iCL);
+            canvasAttached.GetComponent<pubGageController>().addsubIWL(iWL);
         }
         if (conditionLevel == 2)
         {

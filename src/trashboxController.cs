@@ -95,22 +95,22 @@ public class trashboxController : MonoBehaviour
         // order.
         if (bottleCondition == 1 && umbrellaCondition == 1)
         {
-            float a = 0f;
-            float b = 0f;
+            float iCL = 0f;
+            float iWL = 0f;
 
             // Times of 10 or 7 give 8 each, 4 gives 10, and any other time gives 0.
             if (requiredTime == 10f || requiredTime == 7f)
             {
-                a = 8f;
-                b = 8f;
+                iCL = 8f;
+                iWL = 8f;
             }
             else if (requiredTime == 4f)
             {
-                a = 10f;
-                b = 10f;
+                iCL = 10f;
+                iWL = 10f;
             }
-            canvasAttached.GetComponent<pubGageController>().addsubICL(a);
-            canvasAttached.GetComponent<pubGageController>().addsubIWL(b);
+            canvasAttached.GetComponent<pubGageController>().addsubICL(iCL);
+            canvasAttached.GetComponent<pubGageController>().addsubIWL(iWL);
         }
     }
 }
