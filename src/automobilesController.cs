@@ -10,11 +10,11 @@ public class automobilesController : MonoBehaviour
     float requiredTime;
     int carsCondition = 0;
     GameObject canvasAttached;
-    bool one = false;
+    bool changePending = false;
     // Start is called before the first frame update
     void Start()
     {
-        one = false;
+        changePending = false;
         carsCondition = 0;
         requiredTime = 0;
         // Child order is fixed: 0 and 2 are regular cars, 1 and 3 eco cars, and each eco group's
@@ -33,8 +33,8 @@ public class automobilesController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // one makes the visibility change run on the next frame only, not every frame.
-        if(one)
+        // changePending makes the visibility change run on the next frame only, not every frame.
+        if(changePending)
             pullOverCars();
     }
     void pullOverCars(){
@@ -59,7 +59,7 @@ public class automobilesController : MonoBehaviour
             blues1.SetActive(false);
             blues2.SetActive(false);
         }
-        one = false;
+        changePending = false;
     }
 
     /// <summary>
@@ -69,7 +69,7 @@ public class automobilesController : MonoBehaviour
     public void switchCondition(int num, float timE){
         carsCondition = num;
         requiredTime = timE;
-        one = true;
+        changePending = true;
         reflectValues();
     }
 

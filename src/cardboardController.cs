@@ -10,11 +10,11 @@ public class cardboardController : MonoBehaviour
     GameObject canvasAttached;
     GameObject signboard;
     int cardboardCondition;
-    bool one = false;
+    bool changePending = false;
     // Start is called before the first frame update
     void Start()
     {
-        one = false;
+        changePending = false;
         cardboardCondition = 0;
         cardboard = transform.GetChild(0).gameObject;
         cardboard2 = transform.GetChild(1).gameObject;
@@ -26,7 +26,7 @@ public class cardboardController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(one)
+        if(changePending)
             putOnCardboard();
     }
 
@@ -38,14 +38,14 @@ public class cardboardController : MonoBehaviour
         if(cardboardCondition == 3){
             signboard.SetActive(true);
         }
-        one = false;
+        changePending = false;
     }
     /// <summary>
     /// Gauges change at once and on every call, while the scene change waits for the next Update.
     /// </summary>
     public void switchCardboardCondition(int num){
         cardboardCondition = num;
-        one = true;
+        changePending = true;
         reflectValues();
     }
 

@@ -15,13 +15,13 @@ public class garbageCreator : MonoBehaviour
     float requiredTime;
     bool changeGarbage;
     int steps;
-    bool one;
+    bool changePending;
     // Start is called before the first frame update
     void Start()
     {
 
         canvasAttached = GameObject.FindGameObjectWithTag("canvas").transform.GetChild(1).gameObject;
-        one = false;
+        changePending = false;
         changeGarbage = false;
         steps = 0;
         requiredTime = 0;
@@ -42,7 +42,7 @@ public class garbageCreator : MonoBehaviour
     {
         // A step change is taken up on the next frame: the old step's timers stop, and the new
         // timers and the gauge changes apply once.
-        if(one){
+        if(changePending){
             CancelInvoke();
             if(steps == 1){
                 stepOne();
@@ -54,7 +54,7 @@ public class garbageCreator : MonoBehaviour
                 stepZero();
             }
             reflectValues();
-            one = false;
+            changePending = false;
         }
     }
 
@@ -115,7 +115,7 @@ public class garbageCreator : MonoBehaviour
     public void changeSteps(int step, float timE){
         steps = step;
         requiredTime = timE;
-        one = true;
+        changePending = true;
     }
     
     /// <summary>

@@ -14,12 +14,13 @@ public class parkSuppliesController : MonoBehaviour
     GameObject canvasAttached;
 
     int suppliesCondition;
-    bool one;
+    bool changePending;
     // Start is called before the first frame update
     void Start()
     {
-        // one is a one-shot flag so the props are switched on a single frame, not every Update.
-        one = false;
+        // changePending is a one-shot flag so the props are switched on a single frame, not every
+        // Update.
+        changePending = false;
 
         suppliesCondition = 0;
         ecoSupplies = transform.GetChild(0).gameObject;
@@ -35,7 +36,7 @@ public class parkSuppliesController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (one)
+        if (changePending)
         {
             putOnSupplies();
         }
@@ -53,13 +54,13 @@ public class parkSuppliesController : MonoBehaviour
             fixedPlayset1.SetActive(false);
             fixedPlayset2.SetActive(true);
         }
-        one = false;
+        changePending = false;
     }
 
     public void switchCondition(int num)
     {
         suppliesCondition = num;
-        one = true;
+        changePending = true;
         // Gauges move on every call, so calling switchCondition twice with the same num adds the
         // amounts twice.
         reflectValues();

@@ -13,11 +13,11 @@ public class plafreeerController : MonoBehaviour
     /// <summary>
     /// Same one-shot flag pattern as parkSuppliesController.
     /// </summary>
-    bool one;
+    bool changePending;
     // Start is called before the first frame update
     void Start()
     {
-        one = false;
+        changePending = false;
 
         freeerCondition = 0;
         fewer = transform.GetChild(0).gameObject;
@@ -29,7 +29,7 @@ public class plafreeerController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (one)
+        if (changePending)
         {
             appearFreeer();
         }
@@ -47,13 +47,13 @@ public class plafreeerController : MonoBehaviour
             fewer.SetActive(false);
             majority.SetActive(true);
         }
-        one = false;
+        changePending = false;
     }
 
     public void switchCondition(int num)
     {
         freeerCondition = num;
-        one = true;
+        changePending = true;
         // Amounts add on each call, so repeats stack.
         reflectValues();
     }

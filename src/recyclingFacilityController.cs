@@ -13,11 +13,11 @@ public class recyclingFacilityController : MonoBehaviour
     private GameObject canvasAttached; //What's attached to this script later
 
     private int freeerCondition;//Condition to manage freeer state
-    private bool one; //Boolean controller
+    private bool changePending; //Boolean controller
 
     void Start()
     {
-        one = false;
+        changePending = false;
         freeerCondition = 0;
         fewer = transform.GetChild(0).gameObject;
         majority = transform.GetChild(1).gameObject;
@@ -27,8 +27,8 @@ public class recyclingFacilityController : MonoBehaviour
 
     void Update()
     {
-        // one is set by switchCondition, so the objects change once on the next frame.
-        if (one)
+        // changePending is set by switchCondition, so the objects change once on the next frame.
+        if (changePending)
         {
             appearFreeer();
         }
@@ -44,13 +44,13 @@ public class recyclingFacilityController : MonoBehaviour
         {
             majority.SetActive(true);
         }
-        one = false;
+        changePending = false;
     }
 
     public void switchCondition(int num)
     {
         freeerCondition = num;
-        one = true;
+        changePending = true;
         // The scores change immediately on each call, so repeating the same condition adds the
         // amounts again.
         reflectValues();

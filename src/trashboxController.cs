@@ -12,13 +12,13 @@ public class trashboxController : MonoBehaviour
     private int bottleCondition; //Condition to manage trashbox
     private int umbrellaCondition; //Condition to manage trashbox
     private float requiredTime;//required time to improve state value
-    private bool one; //control switch
-    private bool two;//control switch
+    private bool bottleChangePending; //control switch
+    private bool umbrellaChangePending;//control switch
 
     void Start()
     {
-        one = false;
-        two = false;
+        bottleChangePending = false;
+        umbrellaChangePending = false;
         bottleCondition = 0;
         umbrellaCondition = 0;
         requiredTime = 0f;
@@ -34,11 +34,11 @@ public class trashboxController : MonoBehaviour
 
     void Update()
     {
-        if (one)
+        if (bottleChangePending)
         {
             putOnBB();
         }
-        if (two)
+        if (umbrellaChangePending)
         {
             putOnUB();
         }
@@ -55,7 +55,7 @@ public class trashboxController : MonoBehaviour
             bottleBoxes2.SetActive(true);
             trash.SetActive(false);
         }
-        one = false;
+        bottleChangePending = false;
     }
 
     void putOnUB()
@@ -68,7 +68,7 @@ public class trashboxController : MonoBehaviour
         {
             umbrellaBoxes2.SetActive(true);
         }
-        two = false;
+        umbrellaChangePending = false;
     }
 
     /* switchers control by timer */
@@ -78,13 +78,13 @@ public class trashboxController : MonoBehaviour
         // which runs reflectValues.
         bottleCondition = num;
         requiredTime = timE; 
-        one = true;
+        bottleChangePending = true;
     }
     public void switchUmbrellaCondition(int num, float timE)
     {
         umbrellaCondition = num;
         requiredTime = timE;
-        two = true;
+        umbrellaChangePending = true;
         reflectValues();
     }
 
