@@ -12,20 +12,20 @@ public class BuyingController : MonoBehaviour
     NavMeshAgent agent;
     Animator animator;
     float time = 0;
-    float tA = 0;
+    float arrivalTime = 0;
     float diff = 0;
     float requiredTime;
-    bool condi = true;
+    bool firstArrival = true;
     bool once = true;
     int conditionLevel = 0;
     [SerializeField] GameObject plaBag;
     [SerializeField] GameObject myBag;
     void Start()
     {
-        condi = true;
+        firstArrival = true;
         once = true;
         time = 0;
-        tA = 0;
+        arrivalTime = 0;
         requiredTime = 0;
         conditionLevel = 0;
 
@@ -44,10 +44,10 @@ public class BuyingController : MonoBehaviour
     void Update()
     {
         time += Time.deltaTime;
-        // tA stays 0 until the first touch of "con", so the 10 second wait only starts counting
-        // from arrival.
-        if(tA != 0){
-            diff = time - tA;    
+        // arrivalTime stays 0 until the first touch of "con", so the 10 second wait only starts
+        // counting from arrival.
+        if(arrivalTime != 0){
+            diff = time - arrivalTime;    
             // once keeps the bag choice and the turn toward home to a single run per shopper.
             if(diff > 10 && once){
                 renewOnHand();
@@ -59,11 +59,11 @@ public class BuyingController : MonoBehaviour
 
     private void OnCollisionEnter(Collision collision) {
         if(collision.gameObject.tag == "con"){
-            // condi records only the first arrival; later touches of "con" do not restart the
-            // wait.
-            if(condi){
-                tA = time;
-                condi = false;
+            // firstArrival records only the first arrival; later touches of "con" do not restart
+            // the wait.
+            if(firstArrival){
+                arrivalTime = time;
+                firstArrival = false;
             }       
         }    
         // Touching "home" sends the agent back to "con", but since once is already false no second

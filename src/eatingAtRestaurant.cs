@@ -21,7 +21,7 @@ public class eatingAtRestaurant : MonoBehaviour
     GameObject papercut;
 
     float time = 0;
-    float t1 = 0;
+    float waitStart = 0;
 
     bool sitOrNot = false;
     bool goingHome = false;
@@ -54,10 +54,10 @@ public class eatingAtRestaurant : MonoBehaviour
         Debug.DrawRay(ray.origin, ray.direction*10f);
         // LookAt takes a world point, so the point ahead of the diner keeps it facing its heading.
         transform.LookAt(transform.position + transform.forward);
-        float diff = time - t1;
+        float diff = time - waitStart;
         if(sitOrNot){
-            // t1 is set when the diner sits, so this leaves 20 seconds after sitting; once then
-            // blocks sitting again.
+            // waitStart is set when the diner sits, so this leaves 20 seconds after sitting; once
+            // then blocks sitting again.
             if(diff > 20)
             {   
                 once = false;
@@ -65,12 +65,12 @@ public class eatingAtRestaurant : MonoBehaviour
                 sitOrNot = false;
             }   
         }else{
-            // A diner who has not sat within 15 seconds walks to a newly drawn seat; t1 restarts
-            // the wait. One heading home keeps its way.
+            // A diner who has not sat within 15 seconds walks to a newly drawn seat; waitStart
+            // restarts the wait. One heading home keeps its way.
             if(diff > 15 && !goingHome){
                 target = targets[Random.Range(0, targets.Length)];
                 goToSeat();
-                t1 = time;
+                waitStart = time;
             }
             anim.SetInteger("legs", 1);
             anim.SetInteger("arms", 1);
@@ -82,7 +82,7 @@ public class eatingAtRestaurant : MonoBehaviour
         if(collision.gameObject.Equals(target) && once){
             anim.SetInteger("legs", 30);
             anim.SetInteger("arms", 5);
-            t1 = time;
+            waitStart = time;
             sitOrNot = true;
             rb.constraints = RigidbodyConstraints.FreezeAll;
 

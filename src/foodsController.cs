@@ -11,14 +11,14 @@ public class foodsController : MonoBehaviour
     bool anyoneThere;
 
     float time = 0;
-    float t1 = 0;
+    float lastStayTime = 0;
     
     GameObject canvasAttached;
     // Start is called before the first frame update
     void Start()
     {
         time = 0;
-        t1 = 0;
+        lastStayTime = 0;
         waresCondition = 0;
         anyoneThere = false;
         food = transform.GetChild(0).gameObject;
@@ -40,7 +40,7 @@ public class foodsController : MonoBehaviour
     }
 
     void OnTriggerStay(Collider other){
-        t1 = time;
+        lastStayTime = time;
         anyoneThere = true;
         food.SetActive(true);
         

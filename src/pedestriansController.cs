@@ -27,7 +27,7 @@ public class pedestriansController : MonoBehaviour
     bool condition;
 
     float time;
-    float t1;
+    float stopTime;
 
     float requiredTime;
 
@@ -96,9 +96,9 @@ public class pedestriansController : MonoBehaviour
         time += Time.deltaTime;
         transform.LookAt(transform.position + transform.forward);
 
-        // t1 is the time of the last stop, so walking resumes once more than 10 seconds have
+        // stopTime is the time of the last stop, so walking resumes once more than 10 seconds have
         // passed since it.
-        if (time - t1 > 10f)
+        if (time - stopTime > 10f)
         {
             condition = true;
         }
@@ -126,7 +126,7 @@ public class pedestriansController : MonoBehaviour
             agent.speed = 0f;
             anim.SetInteger("arms", 10);
             // The stop holds like a call until goBackYourWay.
-            t1 = time;
+            stopTime = time;
             condition = false;
             Invoke("putOnBottle", 5f);
             // Walking resumes one second after the bottle appears.
@@ -143,7 +143,7 @@ public class pedestriansController : MonoBehaviour
 
     void phoneCalling()
     {
-        t1 = time;
+        stopTime = time;
         phone.SetActive(true);
         // Only condition 2 holds the call and turns the phone blue; otherwise Update cancels the
         // stop on the next frame.

@@ -18,10 +18,10 @@ public class schoolKidsController : MonoBehaviour
     private bool sitOrNot;
 
     //some booleans and variables to track time
-    private bool two;
-    private bool three;
+    private bool firstSit;
+    private bool goingToSchool;
     private float time;
-    private float t1;
+    private float sitTime;
 
     void Start()
     {
@@ -34,8 +34,8 @@ public class schoolKidsController : MonoBehaviour
         target = targets[UnityEngine.Random.Range(0, targets.Length)];
         secondTarget = target;
         sitOrNot = false;
-        two = true;
-        three = true;
+        firstSit = true;
+        goingToSchool = true;
         goToSeat();
         conditionLevel = 0;
         time = 0f;
@@ -60,9 +60,9 @@ public class schoolKidsController : MonoBehaviour
 
         if (sitOrNot)
         {
-            // The kid goes home 10 seconds after the first sit of a visit; t1 is recorded once a
-            // visit, as two is set again only at home.
-            if (time - t1 > 10)
+            // The kid goes home 10 seconds after the first sit of a visit; sitTime is recorded once
+            // a visit, as firstSit is set again only at home.
+            if (time - sitTime > 10)
             {
                 agent.speed = 5f;
                 rb.constraints = RigidbodyConstraints.None;
@@ -83,9 +83,9 @@ public class schoolKidsController : MonoBehaviour
         
         if (collision.gameObject.name == "doorPoint1")
         {
-            // three is false from goToHome until the kid is home, so on the way out every door
-            // point sends the kid home instead.
-            if (three) {
+            // goingToSchool is false from goToHome until the kid is home, so on the way out every
+            // door point sends the kid home instead.
+            if (goingToSchool) {
                 sittingPoints = GameObject.FindGameObjectsWithTag("schoolshit1");
                 // Random.Range with int arguments excludes the upper value, so any seat can be
                 // picked; an empty seat tag list throws here.
@@ -111,7 +111,7 @@ public class schoolKidsController : MonoBehaviour
 
         if (collision.gameObject.name == "doorPoint2")
         {
-            if (three)
+            if (goingToSchool)
             {
                 sittingPoints = GameObject.FindGameObjectsWithTag("schoolshit2");
                 point = sittingPoints[UnityEngine.Random.Range(0, sittingPoints.Length)];
@@ -132,7 +132,7 @@ public class schoolKidsController : MonoBehaviour
 
         if (collision.gameObject.name == "doorPoint3")
         {
-            if (three)
+            if (goingToSchool)
             {
                 sittingPoints = GameObject.FindGameObjectsWithTag("schoolshit3");
                 point = sittingPoints[UnityEngine.Random.Range(0, sittingPoints.Length)];
@@ -152,7 +152,7 @@ public class schoolKidsController : MonoBehaviour
 
         if (collision.gameObject.name == "doorPoint4")
         {
-            if (three) {
+            if (goingToSchool) {
                 sittingPoints = GameObject.FindGameObjectsWithTag("schoolshit4");
                 point = sittingPoints[UnityEngine.Random.Range(0, sittingPoints.Length)];
                 agent.destination = point.transform.position;
@@ -173,8 +173,8 @@ public class schoolKidsController : MonoBehaviour
         // time.
         if (collision.gameObject.tag == "home")
         {
-            three = true;
-            two = true;
+            goingToSchool = true;
+            firstSit = true;
             target = targets[UnityEngine.Random.Range(0, targets.Length)];
             goToSeat();
         }
@@ -184,10 +184,10 @@ public class schoolKidsController : MonoBehaviour
     {
         anim.SetInteger("legs", 30);
         sitOrNot = true;
-        if (two)
+        if (firstSit)
         {
-            t1 = time;
-            two = false;
+            sitTime = time;
+            firstSit = false;
         }
     }
 
@@ -208,7 +208,7 @@ public class schoolKidsController : MonoBehaviour
         SetToSit();
     }
     void goToHome() {
-        three = false;
+        goingToSchool = false;
         // The door may have been deactivated elsewhere; it is turned back on here.
         target.SetActive(true);
         anim.SetInteger("legs", 1);

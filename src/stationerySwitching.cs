@@ -5,7 +5,7 @@ public class stationerySwitching : MonoBehaviour
 
     //time variables
     private float time;
-    private float tA; 
+    private float firstEntryTime; 
     private float tB;
     
     private bool opportunity; //Time-controlled boolean variable
@@ -47,10 +47,10 @@ public class stationerySwitching : MonoBehaviour
         {
             // The first entry starts the clock; each entry more than 30 seconds after it shows the
             // stationery of the current condition.
-            tA = time;
+            firstEntryTime = time;
             opportunity = false;
         }
-        else if (time - tA > 30)
+        else if (time - firstEntryTime > 30)
         {
             setStationaries();
         }
