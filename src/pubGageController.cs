@@ -228,14 +228,14 @@ public class pubGageController : MonoBehaviour
     }
 
     /* Function to reflect value of con1, con2 to image */
-    void CalculateCons(float one, float two)
+    void CalculateCons(float enteIndex, float indiIndex)
     {
         // Scales an index to a width in pixels: an index of 80 gives 200, and 40 gives 100; the
         // cast truncates, so 33.9 gives 84.
-        one *= 2.5f;
-        two *= 2.5f;
-        con1 = (int)one;
-        con2 = (int)two;
+        enteIndex *= 2.5f;
+        indiIndex *= 2.5f;
+        con1 = (int)enteIndex;
+        con2 = (int)indiIndex;
         ReflectValues();
     }
 
@@ -380,11 +380,11 @@ public class pubGageController : MonoBehaviour
     }
 
     /* Function that gets order informations and conducts order from other scripts */
-    public void receiveOrder(int a, float b, float c)
+    public void receiveOrder(int number, float time, float cost)
     {
-        orderNumber = a;
-        orderingTime = b;
-        orderingCost = c;
+        orderNumber = number;
+        orderingTime = time;
+        orderingCost = cost;
         orderConducting();
     }
     void orderConducting()
