@@ -114,9 +114,9 @@ public class BuyingController : MonoBehaviour
     /// Gauge changes are applied once at every call, so picking the same level twice adds them
     /// twice.
     /// </summary>
-    public void switchCondition(int num, float timE){
+    public void switchCondition(int num, float orderingTime){
         conditionLevel = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectValues();
     }
 

@@ -66,9 +66,9 @@ public class automobilesController : MonoBehaviour
     /// Gauge changes land immediately and once per call, while the visible change waits for the
     /// next Update.
     /// </summary>
-    public void switchCondition(int num, float timE){
+    public void switchCondition(int num, float orderingTime){
         carsCondition = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         changePending = true;
         reflectValues();
     }

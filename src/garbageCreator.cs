@@ -112,9 +112,9 @@ public class garbageCreator : MonoBehaviour
         CancelInvoke();
     }
 
-    public void changeSteps(int step, float timE){
+    public void changeSteps(int step, float orderingTime){
         steps = step;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         changePending = true;
     }
     

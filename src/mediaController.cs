@@ -82,9 +82,9 @@ public class mediaController : MonoBehaviour
         mobileRecyclingSpace.SetActive(true);
     }
 
-    public void switchCondition(int num, float timE){
+    public void switchCondition(int num, float orderingTime){
         conditionLevel = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         opportunity = true;
         reflectValues();
     }

@@ -216,12 +216,12 @@ public class parkBehaviour : MonoBehaviour
     }
 
     /// <summary>
-    /// num is the racket choice and timE selects the gauge amounts in reflectValues.
+    /// num is the racket choice and orderingTime selects the gauge amounts in reflectValues.
     /// </summary>
-    public void switchCondition(int num, float timE)
+    public void switchCondition(int num, float orderingTime)
     {
         racketController = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectValues();
     }
 

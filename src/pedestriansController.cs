@@ -209,10 +209,10 @@ public class pedestriansController : MonoBehaviour
         agent.destination = targets[targets.Length - 5].transform.position;
 
     }
-    public void switchPhoneCondition(int num, float timE)
+    public void switchPhoneCondition(int num, float orderingTime)
     {
         phoneCondition = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectPhoneValues();
     }
 
@@ -230,17 +230,17 @@ public class pedestriansController : MonoBehaviour
         //nothing
     }
 
-    public void switchUmbCondition(int num, float timE)
+    public void switchUmbCondition(int num, float orderingTime)
     {
         umbCondition = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectUmbValues();
         putOnUmbrella();
     }
-    public void switchBottleCondition(int num, float timE)
+    public void switchBottleCondition(int num, float orderingTime)
     {
         bottleCondition = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectBottleValues();
     }
 

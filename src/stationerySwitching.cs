@@ -57,10 +57,10 @@ public class stationerySwitching : MonoBehaviour
 
     }
 
-    public void switchCondition(int num, float timE)
+    public void switchCondition(int num, float orderingTime)
     {
         conditionLevel = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         reflectValues();
     }
     /// <summary>

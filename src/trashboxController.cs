@@ -72,18 +72,18 @@ public class trashboxController : MonoBehaviour
     }
 
     /* switchers control by timer */
-    public void switchBottleCondition(int num, float timE)
+    public void switchBottleCondition(int num, float orderingTime)
     {
         // The bottle call sets no scores; the gain is applied only through the umbrella call,
         // which runs reflectValues.
         bottleCondition = num;
-        requiredTime = timE; 
+        requiredTime = orderingTime; 
         bottleChangePending = true;
     }
-    public void switchUmbrellaCondition(int num, float timE)
+    public void switchUmbrellaCondition(int num, float orderingTime)
     {
         umbrellaCondition = num;
-        requiredTime = timE;
+        requiredTime = orderingTime;
         umbrellaChangePending = true;
         reflectValues();
     }
