@@ -9,7 +9,7 @@ public class conditionValues : MonoBehaviour
 {
     float money, indiEnvIndex, enteEnvIndex;
     TMPro.TextMeshProUGUI moneyText, minusText, indiText, enteText;
-    float var, minus;
+    float minus;
     float past1, past2, past3, past4, past5, past6, past7;
 
 
@@ -38,7 +38,6 @@ public class conditionValues : MonoBehaviour
 
     void showValues()
     {
-        var = money;
         moneyText.text = (money.ToString());
         indiText.text = (indiEnvIndex.ToString());
         enteText.text = (enteEnvIndex.ToString());

@@ -8,11 +8,10 @@ public class explainationController : MonoBehaviour
 {
     int orderNumber;
     TMPro.TextMeshProUGUI expText;
-    string temp, current, previous;
+    string current, previous;
     // Start is called before the first frame update
     void Start()
     {
-        temp = "";
         orderNumber = 0;
         expText = transform.GetChild(0).GetComponent<TMPro.TextMeshProUGUI>();
     }
@@ -31,38 +30,31 @@ public class explainationController : MonoBehaviour
     {
         if(orderNumber == 1)
         {
-            temp = "コンビニ、スーパーマーケットなどでレジ袋\nが有料化され、使用率が低下します。";
-            expText.text = temp;
+            expText.text = "コンビニ、スーパーマーケットなどでレジ袋\nが有料化され、使用率が低下します。";
         }
         else if(orderNumber == 2)
         {
-            temp = "メディアと連携しリサイクルを促進、\n手始めとしてスマホリサイクル用ブースを設置します。";
-            expText.text = temp;
+            expText.text = "メディアと連携しリサイクルを促進、\n手始めとしてスマホリサイクル用ブースを設置します。";
         }
         else if (orderNumber == 3)
         {
-            temp = "主に学校で環境とプラスチック削減の啓発を\n目的とした教育イベントを行います。";
-            expText.text = temp;
+            expText.text = "主に学校で環境とプラスチック削減の啓発を\n目的とした教育イベントを行います。";
         }
         else if (orderNumber == 4)
         {
-            temp = "自動車メーカー、リサイクル関連事業者と連携し、\n自動車部品に再生プラスチックを導入できるようにします。";
-            expText.text = temp;
+            expText.text = "自動車メーカー、リサイクル関連事業者と連携し、\n自動車部品に再生プラスチックを導入できるようにします。";
         }
         else if (orderNumber == 5)
         {
-            temp = "おもちゃ、スポーツ用品メーカーと連携し、\n脱プラスチック素材の用具の開発、販売を行います。";
-            expText.text = temp;
+            expText.text = "おもちゃ、スポーツ用品メーカーと連携し、\n脱プラスチック素材の用具の開発、販売を行います。";
         }
         else if (orderNumber == 6)
         {
-            temp = "家庭、企業におけるゴミ分別基準を厳格化し、\n廃棄物の減少とリサイクル率増加を図ります。";
-            expText.text = temp;
+            expText.text = "家庭、企業におけるゴミ分別基準を厳格化し、\n廃棄物の減少とリサイクル率増加を図ります。";
         }
         else if (orderNumber == 7)
         {
-            temp = "リサイクル関連事業者への行政指導を行うとともに、\nポイ捨て防止の為の公共ごみ箱を設置します。";
-            expText.text = temp;
+            expText.text = "リサイクル関連事業者への行政指導を行うとともに、\nポイ捨て防止の為の公共ごみ箱を設置します。";
         }
     }
 }

@@ -177,9 +177,8 @@ public class parkBehaviour : MonoBehaviour
     /// </summary>
     int decideBahaviour()
     {
-        int num = Random.Range(1, 5);
         // 1번 모래 놀이, 2번 달리기, 3번 풋볼 4번 랙켓
-        return num;
+        return Random.Range(1, 5);
     }
 
     void conductBehaviour()
