@@ -61,7 +61,7 @@ public class mediaController : MonoBehaviour
         }
     }
     void showCampaign(){
-        GameObject current = ads[Random.Range(0, 3)];
+        GameObject current = ads[Random.Range(0, ads.Length)];
         // Redraws by recursion until the ad differs from the last one; with three ads this ends
         // quickly.
         if(previous.Equals(current)){
